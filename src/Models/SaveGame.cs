@@ -1,0 +1,6 @@
+namespace Ganitha_Podda_2D.Models
+{
+    class SaveGame
+    {
+    }
+}
