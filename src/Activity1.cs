@@ -4,7 +4,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
-using Android.Widget;
 using Ganitha_Podda_2D.Models;
 using Microsoft.Xna.Framework;
 using ScalingClever;

@@ -6,6 +6,7 @@ using Ganitha_Podda_2D.Controls;
 using Ganitha_Podda_2D.Managers;
 using Ganitha_Podda_2D.Models;
 using Ganitha_Podda_2D.Sprites;
+using Sprite = Ganitha_Podda_2D.Sprites.Sprite;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,4 +1,3 @@
-using Android.Media;
 using Ganitha_Podda_2D.Controls;
 using Ganitha_Podda_2D.Managers;
 using Ganitha_Podda_2D.Models;
