@@ -22,6 +22,8 @@ namespace Android.App
         /// </summary>
         static void Main()
         {
+            // Android's Personal folder is the app's own home; .NET on Linux would take $HOME/Documents.
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Environment.GetFolderPath(Environment.SpecialFolder.UserProfile));
             var launcher = Assembly.GetExecutingAssembly().GetTypes()
                 .First(type => type.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             ((Activity)Activator.CreateInstance(launcher)).OnCreate(null);
