@@ -35,9 +35,12 @@ namespace Ganitha_Podda_2D.Tests
             return game;
         }
 
+        /// <summary>A fresh HOME, which is also the Personal folder, as the launcher makes it.</summary>
         static void NewHome()
         {
-            Environment.SetEnvironmentVariable("HOME", Directory.CreateTempSubdirectory().FullName);
+            var home = Directory.CreateTempSubdirectory().FullName;
+            Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", home);
         }
 
         /// <summary>A fresh HOME holding the given progress (none: no gamedata.xml), and the menu.</summary>
@@ -73,24 +76,29 @@ namespace Ganitha_Podda_2D.Tests
             Current.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(seconds)));
         }
 
-        /// <summary>A finger down at a point of the virtual screen, seen by the next frame.</summary>
-        public static void Touch(Vector2 at, TouchLocationState state = TouchLocationState.Pressed)
+        /// <summary>
+        /// A tap at a point of the virtual screen: the finger is down for one frame, then lifted, and
+        /// the screen on which it is lifted sees that too where asked.
+        /// </summary>
+        public static void Tap(Vector2 at, bool actOnRelease = false)
         {
             var window = Game.GraphicsDevice.PresentationParameters.Bounds;
             var scale = Math.Min(window.Width / (float)Constants.Width, window.Height / (float)Constants.Height);
-            var offset = new Vector2(window.Width - (int)(Constants.Width * scale), window.Height - (int)(Constants.Height * scale)) / 2;
-            AddEvent.Invoke(null, new object[] { 0, state, offset + at * scale });
+            var position = new Vector2(window.Width - (int)(Constants.Width * scale), window.Height - (int)(Constants.Height * scale)) / 2 + at * scale;
+            AddEvent.Invoke(null, new object[] { 0, TouchLocationState.Pressed, position });
             Frame();
+            AddEvent.Invoke(null, new object[] { 0, TouchLocationState.Released, position });
+            if (actOnRelease)
+                Frame();
+            else
+                TouchPanel.GetState();
         }
 
-        /// <summary>Taps the current screen's button with this tag; lifts the finger too where asked.</summary>
-        public static void Button(int tag, bool release = false)
+        /// <summary>Taps the current screen's button with this tag.</summary>
+        public static void Button(int tag, bool actOnRelease = false)
         {
             var button = Get<List<Component>>(Current, "_buttons").Cast<Button>().Single(b => b.Tag == tag);
-            var centre = button.Position + new Vector2(button.Width, button.Height) / 2;
-            Touch(centre);
-            if (release)
-                Touch(centre, TouchLocationState.Released);
+            Tap(button.Position + new Vector2(button.Width, button.Height) / 2, actOnRelease);
         }
 
         /// <summary>Taps answer tile 1 to 4 of the question on screen.</summary>
@@ -98,7 +106,7 @@ namespace Ganitha_Podda_2D.Tests
         {
             var question = Get<GameQuestion>(Current, "_question");
             var tiles = new[] { question._answerOnePosition, question._answerTwoPosition, question._answerThreePosition, question._answerFourPosition };
-            Touch(tiles[number - 1] + new Vector2(question._texture.Width, question._texture.Height) / 2);
+            Tap(tiles[number - 1] + new Vector2(question._texture.Width, question._texture.Height) / 2);
         }
     }
 }
