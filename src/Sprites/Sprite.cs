@@ -104,6 +104,7 @@ namespace Ganitha_Podda_2D.Sprites
             else
             {
                 
+                Move();
                 SetAnimations();
                 _animationManager.Update(gametime);
                 Position += Velocity;

@@ -422,6 +422,7 @@ namespace Ganitha_Podda_2D.States
             if (_lives == 0)
             {
                 _game.ChangeState(new GameOverState(_game, _graphicsDevice, _content));
+                return;
             }
 
             if (_completed == 1)
