@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using Ganitha_Podda_2D;
 using Ganitha_Podda_2D.Controls;
 using Ganitha_Podda_2D.Managers;
 using Ganitha_Podda_2D.Models;
@@ -46,7 +45,7 @@ namespace Ganitha_Podda_2D.Tests
         /// <summary>A fresh HOME holding the given progress (none: no gamedata.xml), and the menu.</summary>
         public static void Menu(GameData saved = null)
         {
-            _ = Game;
+            _ = Game; // the game starts first, with a HOME of its own
             NewHome();
             if (saved != null)
                 GameDataManager.Save(new GameDataManager(saved));
