@@ -57,7 +57,10 @@ namespace ScalingClever
                 (position.Y - destination.Y) * _virtualSize.Y / destination.Height);
         }
 
-        static Rectangle Destination()
+        /// <summary>
+        /// Where the virtual screen stands in the window.
+        /// </summary>
+        public static Rectangle Destination()
         {
             var window = _game.GraphicsDevice.PresentationParameters.Bounds;
             var scale = Math.Min((float)window.Width / _virtualSize.X, (float)window.Height / _virtualSize.Y);

@@ -9,6 +9,7 @@ using Ganitha_Podda_2D.Models;
 using Ganitha_Podda_2D.States;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
+using ScalingClever;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
@@ -81,9 +82,8 @@ namespace Ganitha_Podda_2D.Tests
         /// </summary>
         public static void Tap(Vector2 at, bool actOnRelease = false)
         {
-            var window = Game.GraphicsDevice.PresentationParameters.Bounds;
-            var scale = Math.Min(window.Width / (float)Constants.Width, window.Height / (float)Constants.Height);
-            var position = new Vector2(window.Width - (int)(Constants.Width * scale), window.Height - (int)(Constants.Height * scale)) / 2 + at * scale;
+            var screen = ResolutionScaling.Destination();
+            var position = screen.Location.ToVector2() + at * screen.Width / Constants.Width;
             AddEvent.Invoke(null, new object[] { 0, TouchLocationState.Pressed, position });
             Frame();
             AddEvent.Invoke(null, new object[] { 0, TouchLocationState.Released, position });
