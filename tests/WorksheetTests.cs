@@ -103,7 +103,7 @@ namespace Ganitha_Podda_2D.Tests
         }
 
         [Fact]
-        public void Finishing_worksheet_60_of_a_level_saves_the_next_level_with_its_medal()
+        public void Finishing_worksheet_60_of_a_level_saves_the_next_level_with_its_medal_and_Next_opens_it()
         {
             Open(Progress(Constants.TotalPapers, level: 1, score: 100));
             for (var question = 0; question < 5; question++)
@@ -113,12 +113,12 @@ namespace Ganitha_Podda_2D.Tests
             Assert.Equal((2, 1, 1, 135), (saved.Level, saved.CurrentWorkSheet, saved.Medal, saved.Score));
 
             Play.Frame();
-            foreach (var button in new[] { 1, 2 })
-            {
-                Play.Game.ChangeState(null);
-                Play.Button(button);
-                Assert.IsType<MenuState>(Play.Next);
-            }
+            Play.Button(2);
+            Assert.IsType<MenuState>(Play.Next);
+            Play.Game.ChangeState(null);
+            Play.Button(1);
+            Play.Frame();
+            Assert.Equal((2, 1), (Play.Get<int>(Play.Current, "_level"), Play.Get<int>(Play.Current, "_currentWorksheet")));
         }
 
         [Fact]

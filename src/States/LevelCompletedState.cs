@@ -150,7 +150,7 @@ namespace Ganitha_Podda_2D.States
 
                             if (button.Tag == 1)
                             {
-                                _game.ChangeState(new MenuState(_game, _graphicsDevice, _content));
+                                _game.ChangeState(new GameState(_game, _graphicsDevice, _content));
                             }
                             if (button.Tag == 2)
                             {
