@@ -119,7 +119,7 @@ namespace Ganitha_Podda_2D.Sprites
         /// </summary>
         protected virtual void SetAnimations()
         {
-            if (Velocity.Y > 0)
+            if (Velocity.Y < 0)
             {
                 _animationManager.Play(_animations["up"]);
             }

@@ -92,7 +92,7 @@ namespace Ganitha_Podda_2D.States
             if (timer > 5)
             {
                 timer = 0;
-                soundInstance.Stop();
+                soundInstance.Dispose();
             }
         }
 

@@ -171,14 +171,14 @@ namespace Ganitha_Podda_2D.States
                             // level. Tag 2 returns to the menu.
                             if (button.Tag == 1)
                             {
-                                // The music is stopped before the state changes; otherwise the
-                                // looped sound would keep playing on the next screen.
-                                titleInstance.Stop();
+                                // The music is stopped and released before the state changes;
+                                // otherwise the looped sound would keep playing on the next screen.
+                                titleInstance.Dispose();
                                 _game.ChangeState(new GameState(_game, _graphicsDevice, _content));
                             }
                             if (button.Tag == 2)
                             {
-                                titleInstance.Stop();
+                                titleInstance.Dispose();
                                 _game.ChangeState(new MenuState(_game, _graphicsDevice, _content));
                             }
 

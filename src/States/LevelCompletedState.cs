@@ -51,7 +51,7 @@ namespace Ganitha_Podda_2D.States
             // The star is centred horizontally with its top at 5/20 of the height. With Height
             // 1080 that is 1080 / 20 * 5 = 270.
             _starPosition = new Vector2(Constants.Width / 2 - _star.Width / 2, Constants.Height / 20 * 5);
-            _levelPosition = new Vector2(_starPosition.X + _star.Width / 2 - _levelFont.MeasureString(gameDataManager.GameData.Level.ToString()).X / 2, _starPosition.Y + _star.Height / 2 - _levelFont.MeasureString(gameDataManager.GameData.Level.ToString()).Y / 2);
+            _levelPosition = new Vector2(_starPosition.X + _star.Width / 2 - _levelFont.MeasureString((gameDataManager.GameData.Level - 1).ToString()).X / 2, _starPosition.Y + _star.Height / 2 - _levelFont.MeasureString((gameDataManager.GameData.Level - 1).ToString()).Y / 2);
             _scorePosition = new Vector2(Constants.Width / 2 - _font.MeasureString(gameDataManager.GameData.Score.ToString()).X / 2, Constants.Height / 10 * 6);
             // Integer division runs first: a 200 px button gives 200 / 6 * 7 = 231, so X = 960 -
             // 231 = 729. The button then ends 31 px left of centre, and the exit button starts a
@@ -122,7 +122,7 @@ namespace Ganitha_Podda_2D.States
             if (timer > 5f)
             {
                 timer = 0f;
-                soundInstance.Stop();
+                soundInstance.Dispose();
             }
         }
 

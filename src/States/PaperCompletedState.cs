@@ -67,9 +67,9 @@ namespace Ganitha_Podda_2D.States
             if (_timer > 4f)
             {
                 _timer = 0f;
-                // The sound is stopped before handing over so it does not play under the new
-                // GameState.
-                soundInstance.Stop();
+                // The sound is stopped and released before handing over so it does not play
+                // under the new GameState.
+                soundInstance.Dispose();
                 _game.ChangeState(new GameState(_game,_graphicsDevice,_content));
             }
 
