@@ -101,11 +101,11 @@ namespace Ganitha_Podda_2D.States
                 {
                     if (touch.State == TouchLocationState.Released)
                     {
-                        var point = ResolutionScaling.Position(touch.Position);
-                        var rectangle = new Rectangle((int)point.X, (int)point.Y, 1, 1);
-                        var rectangle1 = new Rectangle((int) button.Position.X, (int) button.Position.Y, button.Width,
+                        var position = ResolutionScaling.Position(touch.Position);
+                        var touchArea = new Rectangle((int)position.X, (int)position.Y, 1, 1);
+                        var buttonArea = new Rectangle((int) button.Position.X, (int) button.Position.Y, button.Width,
                             button.Height);
-                        if (rectangle.Intersects(rectangle1))
+                        if (touchArea.Intersects(buttonArea))
                         {
                             if (button.Tag == 1)
                             {
