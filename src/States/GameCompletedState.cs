@@ -15,14 +15,14 @@ namespace Ganitha_Podda_2D.States
     public class GameCompletedState : State
     {
         public Texture2D _background;
-        private Texture2D _play;
+        private Texture2D _reset;
         private Texture2D _exit;
         private float timer;
         private SoundEffect _complete;
         private SoundEffectInstance soundInstance;
         
         private Vector2 _backgroundPosition;
-        private Vector2 _playPosition;
+        private Vector2 _resetPosition;
         private Vector2 _exitPosition;
         
         private List<Component> _buttons;
@@ -34,18 +34,18 @@ namespace Ganitha_Podda_2D.States
         {
             _background = content.Load<Texture2D>("Background/gamecompleted");
             _complete = content.Load<SoundEffect>("Music/complete");
-            _play = content.Load<Texture2D>("Buttons/reset");
+            _reset = content.Load<Texture2D>("Buttons/reset");
             _exit = content.Load<Texture2D>("Buttons/back");
             _font = content.Load<SpriteFont>("Fonts/score");
             _backgroundPosition = new Vector2(0, 0);
-            _playPosition = new Vector2(Constants.Width / 2 - (_play.Width * 2), Constants.Height / 4 * 3);
+            _resetPosition = new Vector2(Constants.Width / 2 - (_reset.Width * 2), Constants.Height / 4 * 3);
             _exitPosition = new Vector2(Constants.Width / 2 + (_exit.Width), Constants.Height / 4 * 3);
-            var buttonPlay = new Button(_play, _font)
+            var buttonReset = new Button(_reset, _font)
             {
-                Position = _playPosition,
+                Position = _resetPosition,
                 Tag = 1,
-                Width = _play.Width,
-                Height = _play.Height
+                Width = _reset.Width,
+                Height = _reset.Height
             };
             var buttonExit = new Button(_exit, _font)
             {
@@ -56,7 +56,7 @@ namespace Ganitha_Podda_2D.States
             };
             _buttons = new List<Component>()
             {
-                buttonPlay,
+                buttonReset,
                 buttonExit
             };
     
@@ -113,13 +113,13 @@ namespace Ganitha_Podda_2D.States
                             if (button.Tag == 1)
                             {
                                 gameDataManager = GameDataManager.Load();
-                                var dataManager = gameDataManager.GameData;
-                                dataManager.Completed = 0;
-                                dataManager.CurrentWorkSheet = 1;
-                                dataManager.Level = 1;
-                                dataManager.Medal = 0;
-                                dataManager.Score = 0;
-                                GameDataManager.Save(new GameDataManager(dataManager));
+                                var data = gameDataManager.GameData;
+                                data.Completed = 0;
+                                data.CurrentWorkSheet = 1;
+                                data.Level = 1;
+                                data.Medal = 0;
+                                data.Score = 0;
+                                GameDataManager.Save(new GameDataManager(data));
                                 _game.ChangeState(new MenuState(_game ,_graphicsDevice, _content));
                             }
 

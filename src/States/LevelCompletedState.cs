@@ -59,7 +59,7 @@ namespace Ganitha_Podda_2D.States
             _nextPosition = new Vector2(Constants.Width / 2 - _next.Width / 6 * 7, Constants.Height / 4 * 3);
             _exitPosition = new Vector2(Constants.Width / 2 + _exit.Width / 6, Constants.Height / 4 * 3);
 
-            var buttonone = new Button(_next, _font)
+            var buttonNext = new Button(_next, _font)
             {
                 Position = _nextPosition,
                 Tag = 1,
@@ -67,7 +67,7 @@ namespace Ganitha_Podda_2D.States
                 Height = _next.Height
             };
             
-            var buttontwo = new Button(_exit, _font)
+            var buttonExit = new Button(_exit, _font)
             {
                 Position = _exitPosition,
                 Tag = 2,
@@ -77,8 +77,8 @@ namespace Ganitha_Podda_2D.States
 
             // Update casts every entry to Button, so only Button instances may be added here.
             _buttons = new List<Component>() {
-                buttonone,
-                buttontwo
+                buttonNext,
+                buttonExit
             };
             // The sound starts in the constructor, so it plays once for each new instance of this
             // state.

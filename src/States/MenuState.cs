@@ -37,7 +37,7 @@ namespace Ganitha_Podda_2D.States
 
             // Play sits at x = 50, y = 1080 / 2 + 50 = 590. Quit mirrors it 50 px in from the
             // right edge, and high score is centred 25 px above the bottom edge.
-            var playButtonOne = new Button(playButton, font)
+            var buttonPlay = new Button(playButton, font)
 
             {
                 Position = new Vector2(50, _screenHeight / 2 + 50),
@@ -46,7 +46,7 @@ namespace Ganitha_Podda_2D.States
                 Height = playButton.Height
             };
 
-            var playButtonTwo = new Button(highScoreButton, font)
+            var buttonHighScore = new Button(highScoreButton, font)
             {
                 Position = new Vector2(_screenWidth / 2 - highScoreButton.Width / 2, (_screenHeight - highScoreButton.Height - 25)),
                 Tag = 2,
@@ -54,7 +54,7 @@ namespace Ganitha_Podda_2D.States
                 Height = highScoreButton.Height
             };
 
-            var playButtonThree = new Button(quitButton, font)
+            var buttonQuit = new Button(quitButton, font)
             {
                 Position = new Vector2((_screenWidth - 50 - quitButton.Width), _screenHeight / 2 + 50),
                 Tag = 3,
@@ -64,9 +64,9 @@ namespace Ganitha_Podda_2D.States
 
             // Update casts each entry to Button, so only Button instances belong here.
             _buttons = new List<Component>() {
-                playButtonOne,
-                playButtonTwo,
-                playButtonThree
+                buttonPlay,
+                buttonHighScore,
+                buttonQuit
             };
 
             // The title music belongs to Game1 and is looped here. Every branch in CheckUserInput
