@@ -46,7 +46,7 @@ namespace Ganitha_Podda_2D.Models
             _isActive = true;
         }
 
-        public void Update(GameTime game)
+        public void Update(GameTime gameTime)
         {
 
         }

@@ -35,7 +35,7 @@ namespace Ganitha_Podda_2D.Models
 
     }
 
-        public void Update(GameTime game)
+        public void Update(GameTime gameTime)
         {
 
         }
