@@ -98,7 +98,6 @@ namespace Ganitha_Podda_2D.States
             var screenWidth = Constants.Width;
             var screenHeidth = Constants.Height;
             var width = texture.Width;
-            var height = texture.Height;
             var totalWidth = width * 4;
             // Half of the width left after four buttons sit side by side. With a 1280 wide screen
             // and 200 wide buttons, 800 is used and this is 240.

@@ -57,7 +57,7 @@ namespace Ganitha_Podda_2D.States
             //Load the images to class
             _background = content.Load<Texture2D>("Background/highscore");
             _font = content.Load<SpriteFont>("Fonts/scoremedium");
-            _ = content.Load<Texture2D>("Buttons/play");
+            content.Load<Texture2D>("Buttons/play");
             title = content.Load<SoundEffect>("Music/title");
 
             _next = content.Load<Texture2D>("Buttons/next");
